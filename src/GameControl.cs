@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameControl : MonoBehaviour {
+	public int stage;
+
+	public int StageNum(){
+		return stage;
+	}
+}
