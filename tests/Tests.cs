@@ -1,15 +1,8 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class Tests {
-	public Tests() { GameObject.scene.Clear(); }
-
-	static T Make<T>(string name, Vector3 position = new Vector3()) where T : Component, new() {
-		var o = new GameObject(name);
-		o.transform.position = position;
-		return o.AddComponent<T>();
-	}
-
-	static int Count(string name) { return GameObject.scene.Count(o => o.name == name); }
+	static int Count(string name) => GameObject.scene.Count(o => o.name == name + "(Clone)");
 }
