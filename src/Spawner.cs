@@ -17,10 +17,11 @@ public class Spawner : MonoBehaviour {
 	private GameObject game_control;
 
 	/// <summary>
-	/// Clears elapsed time and rolls a fresh interval; warmed_up is left as it is.
+	/// Clears elapsed time and warmed_up and rolls a fresh interval.
 	/// </summary>
 	public void Reset(){
 		total_time = 0;
+		warmed_up = false;
 		timer =  Random.Range (min_interval, max_interval);
 	}
 
