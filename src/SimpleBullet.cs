@@ -5,7 +5,7 @@ public class SimpleBullet : MonoBehaviour {
 	public int damage;
 	public ParticleSystem on_hit;
 
-	private Vector3 impact_point;
+	private Vector3? impact_point;
 	
 	void Start(){
 
@@ -31,9 +31,7 @@ public class SimpleBullet : MonoBehaviour {
 			collision.gameObject.GetComponent<Enemy>().Damage(damage, collision.gameObject.transform.position - transform.position);
 			Instantiate(on_hit, transform.position, Quaternion.identity);
 		} else {
-			// If the raycast hit nothing within 100 units, impact_point is still zero and the
-			// effect spawns at the world origin.
-			Instantiate(on_hit, impact_point, Quaternion.identity);
+			Instantiate(on_hit, impact_point ?? transform.position, Quaternion.identity);
 		}
 		Destroy (gameObject);
 	}

@@ -37,4 +37,27 @@ public class Tests {
 		Frames(4);
 		Assert.Equal(2, Count("Charge"));
 	}
+
+	[Fact]
+	public void BulletDamagesEnemyAndHitsWhereItIs() {
+		Begin(1);
+		Collide(at_enemy, enemy);
+		Assert.Equal(6, enemy.health);
+		Assert.Equal(at_enemy.transform.position, GameObject.Find("Hit(Clone)").transform.position);
+		Assert.DoesNotContain(at_enemy, GameObject.scene);
+		enemy.health = 4;
+		Collide(at_wall, enemy);
+		Assert.DoesNotContain(enemy.gameObject, GameObject.scene);
+	}
+
+	[Fact]
+	public void BulletHitsSceneryElseWhereItIs() {
+		Begin(1);
+		Make<SphereCollider>("Blocker", 0, 5).gameObject.layer = LayerMask.NameToLayer("Enemy");
+		at_wall.SendMessage("Start");
+		Collide(at_wall, wall);
+		Assert.Equal(new(0, 8, 0), GameObject.Find("Hit(Clone)").transform.position);
+		Collide(at_enemy, wall);
+		Assert.Equal(at_enemy.transform.position, GameObject.scene.Last().transform.position);
+	}
 }
