@@ -5,13 +5,11 @@ public class spiral : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		spin_vector = new Vector3 (0, 0, 10);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		transform.Rotate (spin_vector.x * Time.deltaTime, spin_vector.y * Time.deltaTime, spin_vector.z * Time.deltaTime);
-
-		// Spin is set after the first rotate, so the first frame does not turn.
-		spin_vector = new Vector3 (0, 0, 10);
 	}
 }

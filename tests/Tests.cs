@@ -60,4 +60,28 @@ public class Tests {
 		Collide(at_enemy, wall);
 		Assert.Equal(at_enemy.transform.position, GameObject.scene.Last().transform.position);
 	}
+
+	[Fact]
+	public void SpiralTurnsTenDegreesASecondAboutZ() {
+		Begin(1);
+		Frames(2);
+		Assert.Equal(new(0, 0, 10), spinner.transform.rotation.eulerAngles);
+	}
+
+	[Fact]
+	public void SoundVariesPitchAndGoesOnceStopped() {
+		Begin(1);
+		Assert.InRange(sound.pitch, 0.95f, 1.05f);
+		Frames(1);
+		Assert.Contains(sound.gameObject, GameObject.scene);
+		sound.isPlaying = false;
+		Frames(1);
+		Assert.DoesNotContain(sound.gameObject, GameObject.scene);
+	}
+
+	[Fact]
+	public void BaseWeaponHasNoAmmoAndNeverFires() {
+		Assert.False(new Weapon().Shoot(new(), new()));
+		Assert.Equal(0, new Weapon().Ammo());
+	}
 }
