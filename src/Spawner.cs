@@ -79,7 +79,7 @@ public class Spawner : MonoBehaviour {
 					Instantiate(enemy_type_2, transform.position, Quaternion.identity);
 				}
 			}else{
-				if((v < 0.75f)){
+				if(v < 0.75f){
 					Instantiate(enemy_type_1, transform.position, Quaternion.identity);
 				}else{
 					Instantiate(enemy_type_2, transform.position, Quaternion.identity);
